@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// This is an opaque native block. Its size of 64 bytes must match the native layout.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size=64)]
+[System.Runtime.CompilerServices.NativeCppClass]
+internal struct EHExceptionRecord
+{
+	private long storage;
+}

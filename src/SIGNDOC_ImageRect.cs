@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// This is opaque native storage. Its size of 16 bytes must match the native definition.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size=16)]
+[System.Runtime.CompilerServices.NativeCppClass]
+[System.Runtime.CompilerServices.UnsafeValueType]
+internal struct SIGNDOC_ImageRect
+{
+	private int storage;
+}

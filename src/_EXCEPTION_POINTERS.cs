@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// This is an opaque native block. Its size of 16 bytes must match the native layout.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size=16)]
+[System.Runtime.CompilerServices.NativeCppClass]
+internal struct _EXCEPTION_POINTERS
+{
+	private long storage;
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace de.garrotix.doc
+{
+	/// <summary>
+	/// This flags type defines no bits yet, so Zero is the only named value.
+	/// </summary>
+	[Flags]
+	public enum AddTextFlags : uint
+	{
+		Zero = 0
+	}
+
+}

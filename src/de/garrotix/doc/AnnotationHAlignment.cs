@@ -1,0 +1,13 @@
+namespace de.garrotix.doc
+{
+	/// <summary>
+	/// The values are implicit, starting at 0, so their order is significant.
+	/// </summary>
+	public enum AnnotationHAlignment
+	{
+		Left,
+		Center,
+		Right
+	}
+
+}

@@ -1,0 +1,12 @@
+namespace de.garrotix.doc
+{
+	/// <summary>
+	/// The values are implicit, starting at 0, so their order is significant.
+	/// </summary>
+	public enum BiometricHashLocation
+	{
+		Attr,
+		Contents
+	}
+
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace de.garrotix.doc {
+  /// <summary>
+  /// Only Zero is defined, so 0 is the only named value.
+  /// </summary>
+  [Flags]
+  public enum PrepareForSigningFlags : uint {
+    Zero = 0u,
+  }
+}

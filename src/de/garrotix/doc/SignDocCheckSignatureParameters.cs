@@ -1,0 +1,59 @@
+namespace de.garrotix.doc
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using System.Runtime.ExceptionServices;
+
+    public sealed partial class SignDocCheckSignatureParameters : IDisposable
+    {
+        /// <summary>
+        /// Native parameters owned by this wrapper; null after disposal.
+        /// </summary>
+        private unsafe SIGNDOC_CheckSignatureParameters* mParameters;
+
+        private unsafe void destroy()
+        {
+            SIGNDOC_CheckSignatureParameters* parameters = this.mParameters;
+            if (parameters != null)
+            {
+                Module1.SIGNDOC_CheckSignatureParameters_delete(parameters);
+                this.mParameters = null;
+            }
+        }
+
+        internal unsafe SIGNDOC_CheckSignatureParameters* op_Implicit()
+        {
+            return this.mParameters;
+        }
+
+        private void @finalize()
+        {
+            this.destroy();
+        }
+        private void @finalize_builtin()
+        {
+            this.destroy();
+        }
+
+        /// <summary>
+        /// Delegates to the copy constructor, so the copy can be disposed independently of this
+        /// instance.
+        /// </summary>
+        public SignDocCheckSignatureParameters clone()
+        {
+            return new SignDocCheckSignatureParameters(this);
+        }
+        [HandleProcessCorruptedStateExceptions]
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Releases the native object for both disposal and finalization.
+            this.destroy();
+        }
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}
