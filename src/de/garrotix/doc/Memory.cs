@@ -135,6 +135,21 @@ namespace de.garrotix.doc {
             }
             return string.Copy(aStr);
         }
+        /// <summary>
+        /// Copies a native NUL-terminated UTF-8 string into a managed string; null gives null.
+        /// </summary>
+        unsafe internal static string makeFromCString(sbyte* aStr) {
+            if (aStr == null)
+            {
+                return null;
+            }
+            int length = 0;
+            while (aStr[length] != 0)
+            {
+                ++length;
+            }
+            return new string(aStr, 0, length, System.Text.Encoding.UTF8);
+        }
         internal static SignDocAttachment createAttachment() {
             return new SignDocAttachment();
         }

@@ -33,6 +33,46 @@ namespace de.garrotix.doc
       }
     }
 
+    /// <summary>
+    /// Joins a device, its display and the listener of one capture, and hands this capture to the
+    /// display.
+    /// </summary>
+    public SignDocCapture(SignDocCaptureDevice aDevice, SignDocCaptureDisplay aDisplay, SignDocCaptureListener aListener)
+    {
+      mCapDevice = aDevice;
+      mCapDisplay = aDisplay;
+      mCapListener = aListener;
+      aDisplay.setCaptureObject(this);
+      System.GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Maps a sample from capture coordinates into aSystem: Window applies the transformation
+    /// that the device gives for the display, Capture keeps the sample as it is.
+    /// </summary>
+    public SignDocImagePoint mapCoordinates1(CaptureCoordinateSystem aSystem, int aX, int aY)
+    {
+      if (aSystem == CaptureCoordinateSystem.Capture)
+        return new SignDocImagePoint(aX, aY);
+      if (aSystem != CaptureCoordinateSystem.Window)
+        throw new SignDocNotSupportedException("coordinate system not supported");
+      SignDocCaptureTransformation lTransformation = mCapDevice.getTransformation(mCapDisplay);
+      int lX = lTransformation.getAddX() + (int)(aX * lTransformation.getFactorX());
+      int lY = lTransformation.getAddY() + (int)(aY * lTransformation.getFactorY());
+      System.GC.KeepAlive(this);
+      return new SignDocImagePoint(lX, lY);
+    }
+
+    /// <summary>
+    /// Stops the device's capture and reports aEvent with aButtonId to the listener.
+    /// </summary>
+    public void stopCapture(CaptureEvent aEvent, int aButtonId)
+    {
+      mCapDevice.stopCapture();
+      mCapListener.gotEvent(aEvent, aButtonId);
+      System.GC.KeepAlive(this);
+    }
+
     [System.Runtime.CompilerServices.SpecialName]
     unsafe internal SIGNDOC_Capture* op_Implicit()
     {

@@ -171,6 +171,14 @@ namespace de.garrotix.doc
       return null;
     }
 
+    /// <summary>
+    /// The control has no colour properties.
+    /// </summary>
+    public virtual SignDocColor getDisplayColor(string aName)
+    {
+      return null;
+    }
+
     public virtual byte[] getDisplayBlob(string aName)
     {
       if (aName.Equals("Test.Blob"))
@@ -405,7 +413,7 @@ namespace de.garrotix.doc
     {
       // Intensity becomes a grey with equal channels; for example, 128 gives (128,128,128). Any
       // other type falls back to black. Color.FromArgb throws for components outside 0 to 255.
-      if (aInput.getType() == ColorType.INTENSITY)
+      if (aInput.getType() == ColorType.Gray)
       {
         System.ValueType ret = Color.FromArgb(aInput.getIntensity(), aInput.getIntensity(), aInput.getIntensity());
         GC.KeepAlive(this);
@@ -425,6 +433,88 @@ namespace de.garrotix.doc
         GC.KeepAlive(this);
         return ret;
       }
+    }
+
+    /* Paint the samples not yet painted onto the control's picture. */
+
+    private void paintStrokes()
+    {
+      int lWidth = ClientSize.Width;
+      int lHeight = ClientSize.Height;
+      if (Image == null)
+      {
+        Image = new Bitmap(lWidth, lHeight);
+        mClear = true;
+      }
+
+      /* The signature area: the whole window, or the largest centred area of the digitizer's
+         aspect ratio. */
+
+      double lAreaX = 0;
+      double lAreaY = 0;
+      double lAreaWidth = lWidth;
+      double lAreaHeight = lHeight;
+      if (mDigitizerAspectRatio != 0)
+      {
+        if (lWidth > lHeight * mDigitizerAspectRatio)
+        {
+          lAreaWidth = lHeight * mDigitizerAspectRatio;
+          lAreaX = (lWidth - lAreaWidth) / 2;
+        }
+        else
+        {
+          lAreaHeight = lWidth / mDigitizerAspectRatio;
+          lAreaY = (lHeight - lAreaHeight) / 2;
+        }
+      }
+      using (Graphics lGraphics = Graphics.FromImage(Image))
+      {
+        if (mClear)
+        {
+          lGraphics.FillRectangle(mWindowMarginBrush, 0, 0, lWidth, lHeight);
+          lGraphics.FillRectangle(mBackgroundBrush, (float)lAreaX, (float)lAreaY, (float)lAreaWidth, (float)lAreaHeight);
+          mSampleIndex = 0;
+          mLastP = 0;
+          mClear = false;
+        }
+        Color lSignatureColor = (Color)mSignatureColor;
+        Color lBackgroundColor = (Color)mBackgroundColor;
+        for (; mSampleIndex < mSamples.Count; ++mSampleIndex)
+        {
+          SignDocSignatureSample lSample = mSamples[mSampleIndex];
+          int lX = lSample.GetX();
+          int lY = lSample.GetY();
+          int lP = lSample.GetPressure();
+
+          /* Outside managed mode the samples are per-1000 of the signature area. */
+
+          if (!mManaged)
+          {
+            lX = (int)(lAreaX + lX * lAreaWidth / 1000);
+            lY = (int)(lAreaY + lY * lAreaHeight / 1000);
+          }
+          if (lP > 0 && mLastP > 0)
+          {
+            double lPenWidth = mWidthModePressureLinear ? mPenWidth * lP / 1000 : mPenWidth;
+            if (lPenWidth != mCurrentPenWidth)
+            {
+              mPen.Width = (float)lPenWidth;
+              mCurrentPenWidth = lPenWidth;
+            }
+            if (mColorModePressure)
+              mPen.Color = Color.FromArgb(
+                lBackgroundColor.R + (lSignatureColor.R - lBackgroundColor.R) * lP / 1000,
+                lBackgroundColor.G + (lSignatureColor.G - lBackgroundColor.G) * lP / 1000,
+                lBackgroundColor.B + (lSignatureColor.B - lBackgroundColor.B) * lP / 1000);
+            lGraphics.DrawLine(mPen, mLastX, mLastY, lX, lY);
+          }
+          mLastX = lX;
+          mLastY = lY;
+          mLastP = lP;
+        }
+      }
+      Invalidate();
+      GC.KeepAlive(this);
     }
 
     /* Close form in Forms environment. */

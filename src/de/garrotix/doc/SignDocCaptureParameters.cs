@@ -41,6 +41,27 @@ namespace de.garrotix.doc
             this.mOwn = aOwn;
         }
 
+        /// <summary>
+        /// New, empty capture parameters owned by this wrapper.
+        /// </summary>
+        public unsafe SignDocCaptureParameters()
+        {
+            this.mParameters = Module1.SIGNDOC_CaptureParameters_new();
+            this.mOwn = true;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Takes its own copy of the native parameters of aSource, so the copy is always owned.
+        /// </summary>
+        public unsafe SignDocCaptureParameters(SignDocCaptureParameters aSource)
+        {
+            this.mParameters = Module1.SIGNDOC_CaptureParameters_clone(aSource.mParameters);
+            this.mOwn = true;
+            GC.KeepAlive(aSource);
+            GC.KeepAlive(this);
+        }
+
         internal unsafe SIGNDOC_CaptureParameters* op_Implicit()
         {
             return this.mParameters;
@@ -53,6 +74,31 @@ namespace de.garrotix.doc
         private void @finalize_builtin()
         {
             this.destroy();
+        }
+
+        /// <summary>
+        /// The number stored under aName, boxed, or null where the parameters have none.
+        /// </summary>
+        public unsafe System.ValueType getNumber(string aName)
+        {
+            UnmanagedArray lDummy0 = null;
+            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            double lValue = 0;
+            int lFound = Module1.SIGNDOC_CaptureParameters_getNumber(this.mParameters, lName, &lValue);
+            GC.KeepAlive(this);
+            if (lFound == 0)
+            {
+                return null;
+            }
+            return lValue;
+        }
+
+        public unsafe void setNumber(string aName, double aValue)
+        {
+            UnmanagedArray lDummy0 = null;
+            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            Module1.SIGNDOC_CaptureParameters_setNumber(this.mParameters, lName, aValue);
+            GC.KeepAlive(this);
         }
 
         /// <summary>

@@ -21,6 +21,25 @@ namespace de.garrotix.doc
             }
         }
 
+        /// <summary>
+        /// Takes a copy of aCertificate when aClone is true, else ownership of aCertificate itself.
+        /// </summary>
+        internal unsafe SignDocCertificate(SIGNDOC_Certificate* aCertificate, [MarshalAs(UnmanagedType.U1)] bool aClone)
+        {
+            this.mCertificate = aClone ? Module1.SIGNDOC_Certificate_clone(aCertificate) : aCertificate;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Takes its own copy of the native certificate of aSource.
+        /// </summary>
+        public unsafe SignDocCertificate(SignDocCertificate aSource)
+        {
+            this.mCertificate = Module1.SIGNDOC_Certificate_clone(aSource.mCertificate);
+            GC.KeepAlive(aSource);
+            GC.KeepAlive(this);
+        }
+
         internal unsafe SIGNDOC_Certificate* op_Implicit()
         {
             return this.mCertificate;

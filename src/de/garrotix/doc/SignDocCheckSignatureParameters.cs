@@ -21,6 +21,16 @@ namespace de.garrotix.doc
             }
         }
 
+        /// <summary>
+        /// Takes its own copy of the native parameters of aSource.
+        /// </summary>
+        public unsafe SignDocCheckSignatureParameters(SignDocCheckSignatureParameters aSource)
+        {
+            this.mParameters = Module1.SIGNDOC_CheckSignatureParameters_clone(aSource.mParameters);
+            GC.KeepAlive(aSource);
+            GC.KeepAlive(this);
+        }
+
         internal unsafe SIGNDOC_CheckSignatureParameters* op_Implicit()
         {
             return this.mParameters;

@@ -91,6 +91,30 @@ namespace de.garrotix.doc
             }
         }
 
+        /// <summary>
+        /// The engine creates the annotation from the two end points; the caller disposes it.
+        /// </summary>
+        public unsafe SignDocAnnotation createLineAnnotation(double aStartX, double aStartY, double aEndX, double aEndY)
+        {
+            SignDocAnnotation annotation = Memory.encapsulateAnnotation(Module1.SIGNDOC_Document_createLineAnnotation(this.mDoc, aStartX, aStartY, aEndX, aEndY));
+            GC.KeepAlive(this);
+            return annotation;
+        }
+
+        public unsafe SignDocAnnotation createFreeTextAnnotation(double aX1, double aY1, double aX2, double aY2)
+        {
+            SignDocAnnotation annotation = Memory.encapsulateAnnotation(Module1.SIGNDOC_Document_createFreeTextAnnotation(this.mDoc, aX1, aY1, aX2, aY2));
+            GC.KeepAlive(this);
+            return annotation;
+        }
+
+        public unsafe SignDocAnnotation createStampAnnotation(double aX1, double aY1, double aX2, double aY2)
+        {
+            SignDocAnnotation annotation = Memory.encapsulateAnnotation(Module1.SIGNDOC_Document_createStampAnnotation(this.mDoc, aX1, aY1, aX2, aY2));
+            GC.KeepAlive(this);
+            return annotation;
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {

@@ -22,6 +22,41 @@ namespace de.garrotix.doc
             }
         }
 
+        /// <summary>
+        /// A new native loader owned by this wrapper.
+        /// </summary>
+        public unsafe SignDocDocumentLoader()
+        {
+            this.mLoader = Module1.SIGNDOC_DocumentLoader_new();
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Loads the document stored in the file aPath; a failure raises the loader's error.
+        /// </summary>
+        public unsafe SignDocDocument loadFromFile(string aPath)
+        {
+            UnmanagedArray lDummy0 = null;
+            sbyte* lPath = Module1.lx(aPath, ref lDummy0, false);
+            SignDocDocument document = Memory.makeManagedDocument(Module1.SIGNDOC_DocumentLoader_loadFromFile(this.mLoader, lPath));
+            if (object.ReferenceEquals(document, null))
+            {
+                this.fail();
+            }
+            GC.KeepAlive(this);
+            return document;
+        }
+
+        /// <summary>
+        /// The message of the loader's last failure.
+        /// </summary>
+        public unsafe string getErrorMessage()
+        {
+            string message = Memory.makeFromCString(Module1.SIGNDOC_DocumentLoader_getErrorMessage(this.mLoader));
+            GC.KeepAlive(this);
+            return message;
+        }
+
         private void fail()
         {
             // Wraps the loader's last error message in a document exception; this method never

@@ -29,6 +29,16 @@ namespace de.garrotix.doc
             this.mImage = aImage;
         }
 
+        /// <summary>
+        /// Takes its own copy of the native image of aSource.
+        /// </summary>
+        public unsafe SignDocImage(SignDocImage aSource)
+        {
+            this.mImage = Module1.SIGNDOC_Image_clone(aSource.mImage);
+            GC.KeepAlive(aSource);
+            GC.KeepAlive(this);
+        }
+
         internal unsafe SIGNDOC_Image* op_Implicit()
         {
             return this.mImage;

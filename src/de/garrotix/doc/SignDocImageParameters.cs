@@ -39,6 +39,27 @@ namespace de.garrotix.doc
             this.mOwn = aOwn;
         }
 
+        /// <summary>
+        /// New, empty image parameters owned by this wrapper.
+        /// </summary>
+        public unsafe SignDocImageParameters()
+        {
+            this.mParameters = Module1.SIGNDOC_ImageParameters_new();
+            this.mOwn = true;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Takes its own copy of the native parameters of aSource, so the copy is always owned.
+        /// </summary>
+        public unsafe SignDocImageParameters(SignDocImageParameters aSource)
+        {
+            this.mParameters = Module1.SIGNDOC_ImageParameters_clone(aSource.mParameters);
+            this.mOwn = true;
+            GC.KeepAlive(aSource);
+            GC.KeepAlive(this);
+        }
+
         internal unsafe SIGNDOC_ImageParameters* op_Implicit()
         {
             return this.mParameters;
@@ -51,6 +72,52 @@ namespace de.garrotix.doc
         private void @finalize_builtin()
         {
             this.destroy();
+        }
+
+        /// <summary>
+        /// A copy of the colour stored under aName, or null where the parameters have none.
+        /// </summary>
+        public unsafe SignDocColor getColor(string aName)
+        {
+            UnmanagedArray lDummy0 = null;
+            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            SignDocColor lColor = Memory.encapsulateColor(Module1.SIGNDOC_ImageParameters_getColor(this.mParameters, lName));
+            GC.KeepAlive(this);
+            return lColor;
+        }
+
+        /// <summary>
+        /// The string stored under aName, or null where the parameters have none.
+        /// </summary>
+        public unsafe string getString(string aName)
+        {
+            UnmanagedArray lDummy0 = null;
+            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            string lValue = Memory.makeFromCString(Module1.SIGNDOC_ImageParameters_getString(this.mParameters, lName));
+            GC.KeepAlive(this);
+            return lValue;
+        }
+
+        /// <summary>
+        /// The engine keeps its own copy of aValue.
+        /// </summary>
+        public unsafe void setColor(string aName, SignDocColor aValue)
+        {
+            UnmanagedArray lDummy0 = null;
+            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            Module1.SIGNDOC_ImageParameters_setColor(this.mParameters, lName, aValue.op_Implicit());
+            GC.KeepAlive(aValue);
+            GC.KeepAlive(this);
+        }
+
+        public unsafe void setString(string aName, string aValue)
+        {
+            UnmanagedArray lDummy0 = null;
+            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            UnmanagedArray lDummy1 = null;
+            sbyte* lValue = Module1.lx(aValue, ref lDummy1, false);
+            Module1.SIGNDOC_ImageParameters_setString(this.mParameters, lName, lValue);
+            GC.KeepAlive(this);
         }
 
         public SignDocImageParameters clone()

@@ -10,6 +10,24 @@ namespace de.garrotix.doc
     using System.Security;
 
     /// <summary>
+    /// Base of the engine's exceptions; it keeps the error code next to the message.
+    /// </summary>
+    public class SignDocException : Exception
+    {
+        private ErrorCode mErrorCode;
+
+        public SignDocException(ErrorCode aErrorCode, string aMessage) : base(aMessage)
+        {
+            mErrorCode = aErrorCode;
+        }
+
+        public ErrorCode getErrorCode()
+        {
+            return mErrorCode;
+        }
+    }
+
+    /// <summary>
     /// Each exception type below only fixes the error code passed to SignDocException, so callers
     /// can catch one failure kind by type.
     /// </summary>
@@ -72,6 +90,167 @@ namespace de.garrotix.doc
     public sealed class SignDocWrongCollectionException : SignDocException
     {
         public SignDocWrongCollectionException(string aMessage) : base(ErrorCode.WrongCollection, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocInvalidArgumentException : SignDocException
+    {
+        public SignDocInvalidArgumentException(string aMessage) : base(ErrorCode.InvalidArgument, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocFieldNotFoundException : SignDocException
+    {
+        public SignDocFieldNotFoundException(string aMessage) : base(ErrorCode.FieldNotFound, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocInvalidImageException : SignDocException
+    {
+        public SignDocInvalidImageException(string aMessage) : base(ErrorCode.InvalidImage, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocFieldExistsException : SignDocException
+    {
+        public SignDocFieldExistsException(string aMessage) : base(ErrorCode.FieldExists, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocLicenseErrorException : SignDocException
+    {
+        public SignDocLicenseErrorException(string aMessage) : base(ErrorCode.LicenseError, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocUnexpectedErrorException : SignDocException
+    {
+        public SignDocUnexpectedErrorException(string aMessage) : base(ErrorCode.UnexpectedError, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocCancelledException : SignDocException
+    {
+        public SignDocCancelledException(string aMessage) : base(ErrorCode.Cancelled, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocNoBiometricDataException : SignDocException
+    {
+        public SignDocNoBiometricDataException(string aMessage) : base(ErrorCode.NoBiometricData, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocFieldNotSignedException : SignDocException
+    {
+        public SignDocFieldNotSignedException(string aMessage) : base(ErrorCode.FieldNotSigned, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocInvalidSignatureException : SignDocException
+    {
+        public SignDocInvalidSignatureException(string aMessage) : base(ErrorCode.InvalidSignature, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocAnnotationNotFoundException : SignDocException
+    {
+        public SignDocAnnotationNotFoundException(string aMessage) : base(ErrorCode.AnnotationNotFound, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocAttachmentNotFoundException : SignDocException
+    {
+        public SignDocAttachmentNotFoundException(string aMessage) : base(ErrorCode.AttachmentNotFound, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocAttachmentExistsException : SignDocException
+    {
+        public SignDocAttachmentExistsException(string aMessage) : base(ErrorCode.AttachmentExists, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocNoCertificateException : SignDocException
+    {
+        public SignDocNoCertificateException(string aMessage) : base(ErrorCode.NoCertificate, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocAmbiguousCertificateException : SignDocException
+    {
+        public SignDocAmbiguousCertificateException(string aMessage) : base(ErrorCode.AmbiguousCertificate, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocNotAllowedException : SignDocException
+    {
+        public SignDocNotAllowedException(string aMessage) : base(ErrorCode.NotAllowed, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocInvalidStructureException : SignDocException
+    {
+        public SignDocInvalidStructureException(string aMessage) : base(ErrorCode.InvalidStructure, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocUnknownParameterException : SignDocException
+    {
+        public SignDocUnknownParameterException(string aMessage) : base(ErrorCode.UnknownParameter, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocInvalidValueException : SignDocException
+    {
+        public SignDocInvalidValueException(string aMessage) : base(ErrorCode.InvalidValue, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocNotAvailableException : SignDocException
+    {
+        public SignDocNotAvailableException(string aMessage) : base(ErrorCode.NotAvailable, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocNoCaptureDeviceException : SignDocException
+    {
+        public SignDocNoCaptureDeviceException(string aMessage) : base(ErrorCode.NoCaptureDevice, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocWrongStateException : SignDocException
+    {
+        public SignDocWrongStateException(string aMessage) : base(ErrorCode.WrongState, aMessage)
+        {
+        }
+    }
+
+    public sealed class SignDocTooSimilarException : SignDocException
+    {
+        public SignDocTooSimilarException(string aMessage) : base(ErrorCode.TooSimilar, aMessage)
         {
         }
     }
@@ -160,6 +339,13 @@ namespace de.garrotix.doc
                 Module1.SIGNDOC_Attachment_delete(anAttachment);
                 mAttachment = null;
             }
+        }
+
+        /// <summary>
+        /// A new, empty native attachment owned by this wrapper.
+        /// </summary>
+        internal unsafe SignDocAttachment() : this(Module1.SIGNDOC_Attachment_new())
+        {
         }
 
         [SpecialName]

@@ -29,6 +29,16 @@ namespace de.garrotix.doc
             this.mParameters = aParameters;
         }
 
+        /// <summary>
+        /// Takes its own copy of the native parameters of aSource.
+        /// </summary>
+        public unsafe SignDocMatchParameters(SignDocMatchParameters aSource)
+        {
+            this.mParameters = Module1.SIGNDOC_MatchParameters_clone(aSource.mParameters);
+            GC.KeepAlive(aSource);
+            GC.KeepAlive(this);
+        }
+
         internal unsafe SIGNDOC_MatchParameters* op_Implicit()
         {
             return this.mParameters;

@@ -39,6 +39,17 @@ namespace de.garrotix.doc
             this.mOwn = aOwn;
         }
 
+        /// <summary>
+        /// Takes its own copy of the native data of aSource, so the copy is always owned.
+        /// </summary>
+        public unsafe SignDocSignatureData(SignDocSignatureData aSource)
+        {
+            this.mSignatureData = Module1.SIGNDOC_SignatureData_clone(aSource.mSignatureData);
+            this.mOwn = true;
+            GC.KeepAlive(aSource);
+            GC.KeepAlive(this);
+        }
+
         internal unsafe SIGNDOC_SignatureData* op_Implicit()
         {
             return this.mSignatureData;

@@ -24,6 +24,15 @@ namespace de.garrotix.doc
             }
         }
 
+        /// <summary>
+        /// Takes a copy of aFrame when aClone is true, else ownership of aFrame itself.
+        /// </summary>
+        internal unsafe SignDocWeightedFrame(SIGNDOC_WeightedFrame* aFrame, [MarshalAs(UnmanagedType.U1)] bool aClone)
+        {
+            this.mWeightedFrame = aClone ? Module1.SIGNDOC_WeightedFrame_clone(aFrame) : aFrame;
+            GC.KeepAlive(this);
+        }
+
         internal unsafe SIGNDOC_WeightedFrame* op_Implicit()
         {
             return this.mWeightedFrame;

@@ -147,6 +147,14 @@ namespace de.garrotix.doc {
         private unsafe SIGNDOC_FindTextOccurrence* mOccurrence;
 
         /// <summary>
+        /// Takes a copy of aOccurrence when aClone is true, else ownership of aOccurrence itself.
+        /// </summary>
+        unsafe internal SignDocFindTextOccurrence(SIGNDOC_FindTextOccurrence* aOccurrence, bool aClone) {
+            this.mOccurrence = aClone ? Module1.SIGNDOC_FindTextOccurrence_clone(aOccurrence) : aOccurrence;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
         /// The pointer stays owned by this occurrence. Callers must not delete it.
         /// </summary>
         unsafe internal SIGNDOC_FindTextOccurrence* operator_NativeType() {
@@ -368,6 +376,19 @@ namespace de.garrotix.doc {
             GC.KeepAlive(this);
         }
 
+        /// <summary>
+        /// New native attributes owned by this wrapper.
+        /// </summary>
+        unsafe internal SignDocTextFieldAttributes() : this(Module1.SIGNDOC_TextFieldAttributes_new()) {
+        }
+
+        /// <summary>
+        /// Takes its own copy of the native attributes of aSource.
+        /// </summary>
+        unsafe internal SignDocTextFieldAttributes(SignDocTextFieldAttributes aSource) : this(Module1.SIGNDOC_TextFieldAttributes_clone(aSource.mTextFieldAttributes)) {
+            GC.KeepAlive(aSource);
+        }
+
         unsafe internal SIGNDOC_TextFieldAttributes* operator_NativeType() {
             return this.mTextFieldAttributes;
         }
@@ -414,6 +435,14 @@ namespace de.garrotix.doc {
     public sealed class SignDocField: IDisposable {
         private unsafe SIGNDOC_Field* mField;
 
+        /// <summary>
+        /// Takes a copy of aField when aClone is true, else ownership of aField itself.
+        /// </summary>
+        unsafe internal SignDocField(SIGNDOC_Field* aField, bool aClone) {
+            this.mField = aClone ? Module1.SIGNDOC_Field_clone(aField) : aField;
+            GC.KeepAlive(this);
+        }
+
         unsafe internal SIGNDOC_Field* operator_NativeType() {
             return this.mField;
         }
@@ -450,6 +479,24 @@ namespace de.garrotix.doc {
         /// This holds the managed stream handed back by getStream. It is not created here.
         /// </summary>
         private System.IO.Stream mStream;
+
+        /// <summary>
+        /// Wraps aStream, which the wrapper hands back through getStream and never closes.
+        /// </summary>
+        public SignDocOutputStream(System.IO.Stream aStream) {
+            this.mStream = aStream;
+        }
+
+        /// <summary>
+        /// Releases the native stream, if one is held; a second call does nothing.
+        /// </summary>
+        unsafe public void close() {
+            if (this.mOutputStream != null) {
+                Module1.SIGNDOC_OutputStream_delete(this.mOutputStream);
+                this.mOutputStream = null;
+            }
+            GC.KeepAlive(this);
+        }
 
         unsafe internal SIGNDOC_OutputStream* operator_NativeType() {
             return this.mOutputStream;
@@ -501,6 +548,17 @@ namespace de.garrotix.doc {
 
         unsafe internal SIGNDOC_Source* operator_NativeType() {
             return this.mSource;
+        }
+
+        /// <summary>
+        /// The engine hands out at most aMaxSize bytes of the source; the result is a managed copy.
+        /// </summary>
+        unsafe public byte[] fetch(int aMaxSize) {
+            uint lSize = 0;
+            byte* lData = Module1.SIGNDOC_Source_fetch(this.mSource, aMaxSize, &lSize);
+            byte[] scope = Memory.convertToByteArray(lData, lSize);
+            GC.KeepAlive(this);
+            return scope;
         }
     }
     public sealed class SignDocWatermark: IDisposable {
@@ -752,6 +810,13 @@ namespace de.garrotix.doc {
                 throw Memory.makeUnexpectedErrorException("aParameters must not be NULL");
             }
             GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Takes its own copy of the native parameters of aSource.
+        /// </summary>
+        unsafe public SignDocRenderParameters(SignDocRenderParameters aSource) : this(Module1.SIGNDOC_RenderParameters_clone(aSource.mParameters)) {
+            GC.KeepAlive(aSource);
         }
 
         unsafe internal SIGNDOC_RenderParameters* operator_NativeType() {
