@@ -13,11 +13,6 @@ namespace stubs
     private CaptureDeviceState mState = CaptureDeviceState.Idle;
     private string mError = "";
 
-    public CaptureDeviceState getState()
-    {
-      return mState;
-    }
-
     private object getValue(string aName)
     {
       object lValue;

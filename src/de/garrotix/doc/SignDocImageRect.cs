@@ -13,13 +13,5 @@ namespace de.garrotix.doc
         private int mY1;
         private int mX2;
         private int mY2;
-
-        public SignDocImageRect(int aX1, int aY1, int aX2, int aY2)
-        {
-            this.mX1 = aX1;
-            this.mY1 = aY1;
-            this.mX2 = aX2;
-            this.mY2 = aY2;
-        }
     }
 }
