@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using de.garrotix.doc;
 using Xunit;
 
@@ -43,6 +45,22 @@ namespace de.garrotix.doc.Tests
       lDocument.closeDocument();
     }
 
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private WeakReference loadAndDrop(string aPath)
+    {
+      return new WeakReference(mLoader.loadFromFile(aPath), true);
+    }
+
+    [Fact]
+    public unsafe void aDroppedDocumentIsDeletedByItsFinalizer()
+    {
+      WeakReference lDocument = loadAndDrop(write("c.pdf", "%PDF-1.4\n"));
+      GC.Collect();
+      GC.WaitForPendingFinalizers();
+      FieldInfo lDoc = typeof(SignDocDocument).GetField("mDoc", BindingFlags.NonPublic | BindingFlags.Instance);
+      Assert.True(Pointer.Unbox(lDoc.GetValue(lDocument.Target)) == null);
+    }
+
     [Fact]
     public void failedLoadsAndNullPointsRaise()
     {
@@ -54,7 +72,7 @@ namespace de.garrotix.doc.Tests
 
       using (SignDocDocument lDocument = mLoader.loadFromFile(write("b.pdf", "%PDF-1.7\n")))
       {
-        Exception lNull = Assert.Throws<Exception>(() => lDocument.createLineAnnotation(null, new de.garrotix.doc.Point(1, 1)));
+        Exception lNull = Assert.Throws<SignDocUnexpectedErrorException>(() => lDocument.createLineAnnotation(null, new de.garrotix.doc.Point(1, 1)));
         Assert.Equal("aStart or aEnd is null", lNull.Message);
       }
     }

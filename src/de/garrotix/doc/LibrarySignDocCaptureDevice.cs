@@ -263,6 +263,8 @@ namespace de.garrotix.doc
       UnmanagedArray lDummy0 = null;
       sbyte* lMessage = Module1.lx(aMessage, ref lDummy0, false);
       Module1.SIGNDOC_CaptureDevice_setErrorMessage(mDevice, lMessage);
+      if (lDummy0 != null)
+        lDummy0.Dispose();
       // Prevents the finalizer, and so destroy(), from running while the native call still uses
       // mDevice.
       System.GC.KeepAlive(this);

@@ -223,6 +223,8 @@ namespace de.garrotix.doc
       UnmanagedArray lDummy0 = null;
       sbyte* lMessage = Module1.lx(aMessage, ref lDummy0, false);
       Module1.SIGNDOC_CaptureDisplay_setErrorMessage(mDisplay, lMessage);
+      if (lDummy0 != null)
+        lDummy0.Dispose();
       // Keeps this object reachable until the native call returns, so the finalizer cannot delete
       // mDisplay while it is still in use.
       System.GC.KeepAlive(this);

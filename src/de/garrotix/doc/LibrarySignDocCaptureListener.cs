@@ -60,12 +60,16 @@ namespace de.garrotix.doc
         {
             sbyte* p;
             UnmanagedArray buffer = null;
-            // Converts the message to a native string; buffer holds the converted memory and must
-            // stay reachable until the native call returns.
+            // Converts the message to a native string; buffer holds the converted memory until it
+            // is disposed after the native call.
             p = Module1.lx(aMessage, ref buffer, false);
             // 1 is passed through unchanged to the native error callback together with the
             // message.
             Module1.SIGNDOC_CaptureListener_gotError(this.mListener, 1, p);
+            if (buffer != null)
+            {
+                buffer.Dispose();
+            }
             GC.KeepAlive(this);
         }
 

@@ -308,7 +308,7 @@ namespace de.garrotix.doc {
             return new SignDocUnexpectedErrorException(aMessage);
         }
         internal static Exception makeUnexpectedErrorException(string aMessage) {
-            return new Exception(aMessage);
+            return new SignDocUnexpectedErrorException(aMessage);
         }
         internal static NotImplementedException makeNoImplementedException(string aMessage) {
             return new NotImplementedException(aMessage);

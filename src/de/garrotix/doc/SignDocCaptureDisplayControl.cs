@@ -148,7 +148,9 @@ namespace de.garrotix.doc
       {
         // Horizontal DPI of the control's window. Reading Handle creates the window if it does not
         // exist yet.
-        System.ValueType ret = (double) System.Drawing.Graphics.FromHwnd(Handle).DpiX;
+        System.ValueType ret;
+        using (System.Drawing.Graphics lGraphics = System.Drawing.Graphics.FromHwnd(Handle))
+          ret = (double) lGraphics.DpiX;
         GC.KeepAlive(this);
         return ret;
       }
@@ -258,6 +260,9 @@ namespace de.garrotix.doc
         }
       }
       SignDocColor lWindowMarginColor = (aImageParameters != null) ? aImageParameters.getColor("WindowMarginColor") : null;
+      // The brushes and pen of an earlier call are released as they are replaced.
+      if (mWindowMarginBrush != null)
+        mWindowMarginBrush.Dispose();
       if (lWindowMarginColor != null)
         mWindowMarginBrush = new SolidBrush((System.Drawing.Color)convertColor(lWindowMarginColor));
       else
@@ -297,8 +302,12 @@ namespace de.garrotix.doc
       // The capture parameters must supply PenWidth, because a null result fails the unboxing
       // cast.
       mPenWidth = (System.Double)aCaptureParameters.getNumber("PenWidth");
+      if (mBackgroundBrush != null)
+        mBackgroundBrush.Dispose();
+      if (mPen != null)
+        mPen.Dispose();
       mBackgroundBrush = new System.Drawing.SolidBrush((System.Drawing.Color)mBackgroundColor);
-      mPen = new System.Drawing.Pen(new SolidBrush((System.Drawing.Color)mSignatureColor));
+      mPen = new System.Drawing.Pen((System.Drawing.Color)mSignatureColor);
       mPen.StartCap = System.Drawing.Drawing2D.LineCap.Round;
       mPen.EndCap = System.Drawing.Drawing2D.LineCap.Round;
       // Reset to -1, as in the field initializer, whenever a new pen is built.

@@ -26,6 +26,11 @@ namespace de.garrotix.doc
             return this.mCaptureOutput;
         }
 
+        ~SignDocCaptureOutput()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

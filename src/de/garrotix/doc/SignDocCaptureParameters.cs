@@ -67,6 +67,11 @@ namespace de.garrotix.doc
             return this.mParameters;
         }
 
+        ~SignDocCaptureParameters()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

@@ -33,6 +33,11 @@ namespace de.garrotix.doc
             return this.mCaptureResult;
         }
 
+        ~SignDocCaptureResult()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

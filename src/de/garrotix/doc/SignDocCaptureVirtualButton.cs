@@ -26,6 +26,11 @@ namespace de.garrotix.doc
             return this.mCaptureVirtualButton;
         }
 
+        ~SignDocCaptureVirtualButton()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

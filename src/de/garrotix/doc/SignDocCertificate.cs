@@ -45,6 +45,11 @@ namespace de.garrotix.doc
             return this.mCertificate;
         }
 
+        ~SignDocCertificate()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

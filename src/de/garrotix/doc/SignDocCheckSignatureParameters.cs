@@ -36,6 +36,11 @@ namespace de.garrotix.doc
             return this.mParameters;
         }
 
+        ~SignDocCheckSignatureParameters()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

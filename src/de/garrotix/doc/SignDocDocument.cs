@@ -24,6 +24,11 @@ namespace de.garrotix.doc
         {
             this.mDoc = aDoc;
         }
+        ~SignDocDocument()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.closeDocument();

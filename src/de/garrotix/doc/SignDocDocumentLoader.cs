@@ -64,6 +64,11 @@ namespace de.garrotix.doc
             throw Memory.makeDocumentException(1, this.getErrorMessage());
         }
 
+        ~SignDocDocumentLoader()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

@@ -44,6 +44,11 @@ namespace de.garrotix.doc
             return this.mImage;
         }
 
+        ~SignDocImage()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

@@ -65,6 +65,11 @@ namespace de.garrotix.doc
             return this.mParameters;
         }
 
+        ~SignDocImageParameters()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

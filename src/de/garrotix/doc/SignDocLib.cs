@@ -298,6 +298,11 @@ namespace de.garrotix.doc
             GC.KeepAlive(this);
         }
 
+        ~SignDocAnnotation()
+        {
+            this.Dispose(false);
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -316,8 +321,7 @@ namespace de.garrotix.doc
         public void Dispose()
         {
             Dispose(true);
-            // No finalizer is declared in this class, so this call only matters for the runtime's
-            // bookkeeping; release happens through Dispose alone.
+            // The native annotation is already released, so the finalizer is not needed.
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
@@ -366,6 +370,11 @@ namespace de.garrotix.doc
                 throw Memory.makeUnexpectedErrorException("aAttachment must not be NULL");
             }
             GC.KeepAlive(this);
+        }
+
+        ~SignDocAttachment()
+        {
+            this.Dispose(false);
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -44,6 +44,11 @@ namespace de.garrotix.doc
             return this.mParameters;
         }
 
+        ~SignDocMatchParameters()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

@@ -43,6 +43,11 @@ namespace de.garrotix.doc
             return this.mResult;
         }
 
+        ~SignDocMatchResult()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

@@ -55,6 +55,11 @@ namespace de.garrotix.doc
             return this.mSignatureData;
         }
 
+        ~SignDocSignatureData()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();

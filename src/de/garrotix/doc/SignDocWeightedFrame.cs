@@ -38,6 +38,11 @@ namespace de.garrotix.doc
             return this.mWeightedFrame;
         }
 
+        ~SignDocWeightedFrame()
+        {
+            this.@finalize();
+        }
+
         private void @finalize()
         {
             this.destroy();
