@@ -15,7 +15,7 @@ namespace de.garrotix.doc
       ManagedCaptureDevice* lManaged = mManaged;
       if (lManaged != null)
       {
-        Module1.sw((ManagedCaptureState*)lManaged);
+        Module1.ManagedCaptureState_destruct((ManagedCaptureState*)lManaged);
         Module1.delete(lManaged, (uint)sizeof(ManagedCaptureDevice));
       }
       mManaged = null;
@@ -42,8 +42,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual System.ValueType getDeviceBoolean(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       int lValue = 0;
       int lFound = Module1.SIGNDOC_CaptureDevice_getDeviceBoolean(mDevice, lName, &lValue);
       System.GC.KeepAlive(this);
@@ -54,8 +54,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual System.ValueType getDeviceInteger(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       int lValue = 0;
       int lFound = Module1.SIGNDOC_CaptureDevice_getDeviceInteger(mDevice, lName, &lValue);
       System.GC.KeepAlive(this);
@@ -66,8 +66,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual System.ValueType getDeviceNumber(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       double lValue = 0;
       int lFound = Module1.SIGNDOC_CaptureDevice_getDeviceNumber(mDevice, lName, &lValue);
       System.GC.KeepAlive(this);
@@ -78,8 +78,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual string getDeviceString(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       string lValue = Memory.makeFromCString(Module1.SIGNDOC_CaptureDevice_getDeviceString(mDevice, lName));
       System.GC.KeepAlive(this);
       return lValue;
@@ -87,8 +87,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual SignDocColor getDeviceColor(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       SignDocColor lValue = Memory.encapsulateColor(Module1.SIGNDOC_CaptureDevice_getDeviceColor(mDevice, lName));
       System.GC.KeepAlive(this);
       return lValue;
@@ -96,8 +96,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual byte[] getDeviceBlob(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       uint lSize = 0;
       byte* lData = Module1.SIGNDOC_CaptureDevice_getDeviceBlob(mDevice, lName, &lSize);
       byte[] lValue = Memory.convertToByteArray(lData, lSize);
@@ -137,42 +137,42 @@ namespace de.garrotix.doc
 
     unsafe public virtual void setDeviceBoolean(string aName, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool aValue)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       Module1.SIGNDOC_CaptureDevice_setDeviceBoolean(mDevice, lName, aValue ? 1 : 0);
       System.GC.KeepAlive(this);
     }
 
     unsafe public virtual void setDeviceInteger(string aName, int aValue)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       Module1.SIGNDOC_CaptureDevice_setDeviceInteger(mDevice, lName, aValue);
       System.GC.KeepAlive(this);
     }
 
     unsafe public virtual void setDeviceNumber(string aName, double aValue)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       Module1.SIGNDOC_CaptureDevice_setDeviceNumber(mDevice, lName, aValue);
       System.GC.KeepAlive(this);
     }
 
     unsafe public virtual void setDeviceString(string aName, string aValue)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
-      UnmanagedArray lDummy1 = null;
-      sbyte* lValue = Module1.lx(aValue, ref lDummy1, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
+      UnmanagedArray lValueBuffer = null;
+      sbyte* lValue = Module1.makeCString(aValue, ref lValueBuffer, false);
       Module1.SIGNDOC_CaptureDevice_setDeviceString(mDevice, lName, lValue);
       System.GC.KeepAlive(this);
     }
 
     unsafe public virtual void setDeviceColor(string aName, SignDocColor aValue)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       Module1.SIGNDOC_CaptureDevice_setDeviceColor(mDevice, lName, (aValue != null) ? aValue.op_Implicit() : null);
       System.GC.KeepAlive(aValue);
       System.GC.KeepAlive(this);
@@ -180,8 +180,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual void setDeviceBlob(string aName, byte[] aValue)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       UnmanagedArray lValue = UnmanagedArray.convert(aValue);
       if (lValue != null)
         Module1.SIGNDOC_CaptureDevice_setDeviceBlob(mDevice, lName, lValue.getUnmanagedData(), (uint)lValue.getLength());
@@ -260,11 +260,11 @@ namespace de.garrotix.doc
 
     unsafe public virtual void setErrorMessage(string aMessage)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lMessage = Module1.lx(aMessage, ref lDummy0, false);
+      UnmanagedArray lMessageBuffer = null;
+      sbyte* lMessage = Module1.makeCString(aMessage, ref lMessageBuffer, false);
       Module1.SIGNDOC_CaptureDevice_setErrorMessage(mDevice, lMessage);
-      if (lDummy0 != null)
-        lDummy0.Dispose();
+      if (lMessageBuffer != null)
+        lMessageBuffer.Dispose();
       // Prevents the finalizer, and so destroy(), from running while the native call still uses
       // mDevice.
       System.GC.KeepAlive(this);

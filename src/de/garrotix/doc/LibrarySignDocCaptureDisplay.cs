@@ -22,7 +22,7 @@ namespace de.garrotix.doc
       ManagedCaptureDisplay* lManaged = mManaged;
       if (lManaged != null)
       {
-        Module1.ss((ManagedDisplayState*)lManaged);
+        Module1.ManagedDisplayState_destruct((ManagedDisplayState*)lManaged);
         Module1.delete(lManaged, (uint)sizeof(ManagedCaptureDisplay));
       }
       mManaged = null;
@@ -49,8 +49,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual System.ValueType getDisplayBoolean(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       int lValue = 0;
       int lFound = Module1.SIGNDOC_CaptureDisplay_getDisplayBoolean(mDisplay, lName, &lValue);
       System.GC.KeepAlive(this);
@@ -61,8 +61,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual System.ValueType getDisplayInteger(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       int lValue = 0;
       int lFound = Module1.SIGNDOC_CaptureDisplay_getDisplayInteger(mDisplay, lName, &lValue);
       System.GC.KeepAlive(this);
@@ -73,8 +73,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual System.ValueType getDisplayNumber(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       double lValue = 0;
       int lFound = Module1.SIGNDOC_CaptureDisplay_getDisplayNumber(mDisplay, lName, &lValue);
       System.GC.KeepAlive(this);
@@ -85,8 +85,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual string getDisplayString(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       string lValue = Memory.makeFromCString(Module1.SIGNDOC_CaptureDisplay_getDisplayString(mDisplay, lName));
       System.GC.KeepAlive(this);
       return lValue;
@@ -94,8 +94,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual SignDocColor getDisplayColor(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       SignDocColor lValue = Memory.encapsulateColor(Module1.SIGNDOC_CaptureDisplay_getDisplayColor(mDisplay, lName));
       System.GC.KeepAlive(this);
       return lValue;
@@ -103,8 +103,8 @@ namespace de.garrotix.doc
 
     unsafe public virtual byte[] getDisplayBlob(string aName)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+      UnmanagedArray lNameBuffer = null;
+      sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
       uint lSize = 0;
       byte* lData = Module1.SIGNDOC_CaptureDisplay_getDisplayBlob(mDisplay, lName, &lSize);
       byte[] lValue = Memory.convertToByteArray(lData, lSize);
@@ -220,11 +220,11 @@ namespace de.garrotix.doc
 
     unsafe public virtual void setErrorMessage(string aMessage)
     {
-      UnmanagedArray lDummy0 = null;
-      sbyte* lMessage = Module1.lx(aMessage, ref lDummy0, false);
+      UnmanagedArray lMessageBuffer = null;
+      sbyte* lMessage = Module1.makeCString(aMessage, ref lMessageBuffer, false);
       Module1.SIGNDOC_CaptureDisplay_setErrorMessage(mDisplay, lMessage);
-      if (lDummy0 != null)
-        lDummy0.Dispose();
+      if (lMessageBuffer != null)
+        lMessageBuffer.Dispose();
       // Keeps this object reachable until the native call returns, so the finalizer cannot delete
       // mDisplay while it is still in use.
       System.GC.KeepAlive(this);

@@ -58,17 +58,16 @@ namespace de.garrotix.doc
         }
         public virtual unsafe void gotError(string aMessage)
         {
-            sbyte* p;
-            UnmanagedArray buffer = null;
-            // Converts the message to a native string; buffer holds the converted memory until it
-            // is disposed after the native call.
-            p = Module1.lx(aMessage, ref buffer, false);
+            UnmanagedArray lMessageBuffer = null;
+            // Converts the message to a native string; lMessageBuffer holds the converted memory
+            // until it is disposed after the native call.
+            sbyte* lMessage = Module1.makeCString(aMessage, ref lMessageBuffer, false);
             // 1 is passed through unchanged to the native error callback together with the
             // message.
-            Module1.SIGNDOC_CaptureListener_gotError(this.mListener, 1, p);
-            if (buffer != null)
+            Module1.SIGNDOC_CaptureListener_gotError(this.mListener, 1, lMessage);
+            if (lMessageBuffer != null)
             {
-                buffer.Dispose();
+                lMessageBuffer.Dispose();
             }
             GC.KeepAlive(this);
         }

@@ -16,7 +16,7 @@ namespace de.garrotix.doc
     /// A native NUL-terminated UTF-8 copy of aStr, kept alive by the UnmanagedArray stored in
     /// aBuffer; null gives null. aReserved is passed by the callers and not read.
     /// </summary>
-    unsafe internal static sbyte* lx(string aStr, ref UnmanagedArray aBuffer, bool aReserved)
+    unsafe internal static sbyte* makeCString(string aStr, ref UnmanagedArray aBuffer, bool aReserved)
     {
       aBuffer = Memory.stringToUTF8NullTerminated(aStr);
       if (aBuffer == null)
@@ -38,12 +38,12 @@ namespace de.garrotix.doc
       }
     }
 
-    unsafe internal static void sw(ManagedCaptureState* aState)
+    unsafe internal static void ManagedCaptureState_destruct(ManagedCaptureState* aState)
     {
       freeHandle(aState);
     }
 
-    unsafe internal static void ss(ManagedDisplayState* aState)
+    unsafe internal static void ManagedDisplayState_destruct(ManagedDisplayState* aState)
     {
       freeHandle(aState);
     }

@@ -21,7 +21,7 @@ namespace de.garrotix.doc
       ManagedCapture* lManaged = mManaged;
       if (lManaged != null)
       {
-        Module1.sw((ManagedCaptureState*)lManaged);
+        Module1.ManagedCaptureState_destruct((ManagedCaptureState*)lManaged);
         Module1.delete(lManaged, (uint)sizeof(ManagedCapture));
       }
       mManaged = null;

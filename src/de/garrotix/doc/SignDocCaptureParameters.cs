@@ -86,8 +86,8 @@ namespace de.garrotix.doc
         /// </summary>
         public unsafe System.ValueType getNumber(string aName)
         {
-            UnmanagedArray lDummy0 = null;
-            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            UnmanagedArray lNameBuffer = null;
+            sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
             double lValue = 0;
             int lFound = Module1.SIGNDOC_CaptureParameters_getNumber(this.mParameters, lName, &lValue);
             GC.KeepAlive(this);
@@ -100,8 +100,8 @@ namespace de.garrotix.doc
 
         public unsafe void setNumber(string aName, double aValue)
         {
-            UnmanagedArray lDummy0 = null;
-            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            UnmanagedArray lNameBuffer = null;
+            sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
             Module1.SIGNDOC_CaptureParameters_setNumber(this.mParameters, lName, aValue);
             GC.KeepAlive(this);
         }

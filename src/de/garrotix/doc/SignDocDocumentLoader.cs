@@ -36,8 +36,8 @@ namespace de.garrotix.doc
         /// </summary>
         public unsafe SignDocDocument loadFromFile(string aPath)
         {
-            UnmanagedArray lDummy0 = null;
-            sbyte* lPath = Module1.lx(aPath, ref lDummy0, false);
+            UnmanagedArray lPathBuffer = null;
+            sbyte* lPath = Module1.makeCString(aPath, ref lPathBuffer, false);
             SignDocDocument document = Memory.makeManagedDocument(Module1.SIGNDOC_DocumentLoader_loadFromFile(this.mLoader, lPath));
             if (object.ReferenceEquals(document, null))
             {

@@ -84,8 +84,8 @@ namespace de.garrotix.doc
         /// </summary>
         public unsafe SignDocColor getColor(string aName)
         {
-            UnmanagedArray lDummy0 = null;
-            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            UnmanagedArray lNameBuffer = null;
+            sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
             SignDocColor lColor = Memory.encapsulateColor(Module1.SIGNDOC_ImageParameters_getColor(this.mParameters, lName));
             GC.KeepAlive(this);
             return lColor;
@@ -96,8 +96,8 @@ namespace de.garrotix.doc
         /// </summary>
         public unsafe string getString(string aName)
         {
-            UnmanagedArray lDummy0 = null;
-            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            UnmanagedArray lNameBuffer = null;
+            sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
             string lValue = Memory.makeFromCString(Module1.SIGNDOC_ImageParameters_getString(this.mParameters, lName));
             GC.KeepAlive(this);
             return lValue;
@@ -108,8 +108,8 @@ namespace de.garrotix.doc
         /// </summary>
         public unsafe void setColor(string aName, SignDocColor aValue)
         {
-            UnmanagedArray lDummy0 = null;
-            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
+            UnmanagedArray lNameBuffer = null;
+            sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
             Module1.SIGNDOC_ImageParameters_setColor(this.mParameters, lName, aValue.op_Implicit());
             GC.KeepAlive(aValue);
             GC.KeepAlive(this);
@@ -117,10 +117,10 @@ namespace de.garrotix.doc
 
         public unsafe void setString(string aName, string aValue)
         {
-            UnmanagedArray lDummy0 = null;
-            sbyte* lName = Module1.lx(aName, ref lDummy0, false);
-            UnmanagedArray lDummy1 = null;
-            sbyte* lValue = Module1.lx(aValue, ref lDummy1, false);
+            UnmanagedArray lNameBuffer = null;
+            sbyte* lName = Module1.makeCString(aName, ref lNameBuffer, false);
+            UnmanagedArray lValueBuffer = null;
+            sbyte* lValue = Module1.makeCString(aValue, ref lValueBuffer, false);
             Module1.SIGNDOC_ImageParameters_setString(this.mParameters, lName, lValue);
             GC.KeepAlive(this);
         }
