@@ -50,7 +50,7 @@ namespace de.garrotix.doc
     /// Maps a sample from capture coordinates into aSystem: Window applies the transformation
     /// that the device gives for the display, Capture keeps the sample as it is.
     /// </summary>
-    public SignDocImagePoint mapCoordinates1(CaptureCoordinateSystem aSystem, int aX, int aY)
+    public SignDocImagePoint mapCoordinates(CaptureCoordinateSystem aSystem, int aX, int aY)
     {
       if (aSystem == CaptureCoordinateSystem.Capture)
         return new SignDocImagePoint(aX, aY);

@@ -330,7 +330,7 @@ namespace de.garrotix.doc
       if (mManaged)
       {
         // Requires setCaptureObject to have been called first. Otherwise mCapture is null.
-        SignDocImagePoint lWindowPoint = mCapture.mapCoordinates1(CaptureCoordinateSystem.Window, aX, aY);
+        SignDocImagePoint lWindowPoint = mCapture.mapCoordinates(CaptureCoordinateSystem.Window, aX, aY);
         aX = lWindowPoint.getX();
         aY = lWindowPoint.getY();
       }

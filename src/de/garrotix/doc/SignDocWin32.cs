@@ -58,30 +58,30 @@ namespace de.garrotix.doc {
         unsafe public string getText() {
             // The native string is copied into a managed string, and the call returns only after
             // the copy. The native buffer is not kept.
-            string scope = Memory.makeFromCString(Module1.SIGNDOC_TextCluster_getText(this.mTextCluster));
+            string lResult = Memory.makeFromCString(Module1.SIGNDOC_TextCluster_getText(this.mTextCluster));
             // KeepAlive stops the finalizer from freeing the native object while the call above is
             // still using the pointer. The same reason applies to every getter that calls the
             // library.
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public int getPage() {
-            int scope = Module1.SIGNDOC_TextCluster_getPage(this.mTextCluster);
+            int lResult = Module1.SIGNDOC_TextCluster_getPage(this.mTextCluster);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public int getUnicodeDirection() {
-            int scope = Module1.SIGNDOC_TextCluster_getUnicodeDirection(this.mTextCluster);
+            int lResult = Module1.SIGNDOC_TextCluster_getUnicodeDirection(this.mTextCluster);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public int getNumberOfGlyphs() {
-            int scope = Module1.SIGNDOC_TextCluster_getNumberOfGlyphs(this.mTextCluster);
+            int lResult = Module1.SIGNDOC_TextCluster_getNumberOfGlyphs(this.mTextCluster);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         /// <summary>
@@ -89,27 +89,27 @@ namespace de.garrotix.doc {
         /// getNumberOfGlyphs() minus 1.
         /// </summary>
         unsafe public int getGlyphPage(int aIndex) {
-            int scope = Module1.SIGNDOC_TextCluster_getGlyphPage(this.mTextCluster, aIndex);
+            int lResult = Module1.SIGNDOC_TextCluster_getGlyphPage(this.mTextCluster, aIndex);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public int getGlyphTextRenderingMode(int aIndex) {
-            int scope = Module1.SIGNDOC_TextCluster_getGlyphTextRenderingMode(this.mTextCluster, aIndex);
+            int lResult = Module1.SIGNDOC_TextCluster_getGlyphTextRenderingMode(this.mTextCluster, aIndex);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public double getGlyphFontSize(int aIndex) {
-            double scope = Module1.SIGNDOC_TextCluster_getGlyphFontSize(this.mTextCluster, aIndex);
+            double lResult = Module1.SIGNDOC_TextCluster_getGlyphFontSize(this.mTextCluster, aIndex);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public double getGlyphAdvanceWidth(int aIndex) {
-            double scope = Module1.SIGNDOC_TextCluster_getGlyphAdvanceWidth(this.mTextCluster, aIndex);
+            double lResult = Module1.SIGNDOC_TextCluster_getGlyphAdvanceWidth(this.mTextCluster, aIndex);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         ~SignDocTextCluster() {
@@ -172,9 +172,9 @@ namespace de.garrotix.doc {
         /// Use this count to bound the index passed to getCluster.
         /// </summary>
         unsafe public int getNumberOfClusters() {
-            int scope = Module1.SIGNDOC_FindTextOccurrence_getNumberOfClusters(this.mOccurrence);
+            int lResult = Module1.SIGNDOC_FindTextOccurrence_getNumberOfClusters(this.mOccurrence);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         /// <summary>
@@ -182,25 +182,25 @@ namespace de.garrotix.doc {
         /// result before using it.
         /// </summary>
         unsafe public SignDocTextCluster getCluster(int aIndex) {
-            SIGNDOC_TextCluster* scope = Module1.SIGNDOC_FindTextOccurrence_getCluster(this.mOccurrence, aIndex);
+            SIGNDOC_TextCluster* lCluster = Module1.SIGNDOC_FindTextOccurrence_getCluster(this.mOccurrence, aIndex);
             // The cluster still belongs to the occurrence, so a reference is added. The returned
             // wrapper then stays valid after this occurrence is disposed, and disposing it drops
             // only that one reference.
-            SignDocTextCluster local = ((scope == null) ? null : new SignDocTextCluster(scope, true));
+            SignDocTextCluster lResult = (lCluster == null) ? null : new SignDocTextCluster(lCluster, true);
             GC.KeepAlive(this);
-            return local;
+            return lResult;
         }
 
         unsafe public int getPage() {
-            int scope = Module1.SIGNDOC_FindTextOccurrence_getPage(this.mOccurrence);
+            int lResult = Module1.SIGNDOC_FindTextOccurrence_getPage(this.mOccurrence);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public int getUnicodeDirection() {
-            int scope = Module1.SIGNDOC_FindTextOccurrence_getUnicodeDirection(this.mOccurrence);
+            int lResult = Module1.SIGNDOC_FindTextOccurrence_getUnicodeDirection(this.mOccurrence);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         ~SignDocFindTextOccurrence() {
@@ -321,27 +321,27 @@ namespace de.garrotix.doc {
         /// The first and last page bound the range that this label style and start number apply to.
         /// </summary>
         unsafe public int getFirstPage() {
-            int scope = Module1.SIGNDOC_PageLabelRange_getFirstPage(this.mPageLabelRange);
+            int lResult = Module1.SIGNDOC_PageLabelRange_getFirstPage(this.mPageLabelRange);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public int getLastPage() {
-            int scope = Module1.SIGNDOC_PageLabelRange_getLastPage(this.mPageLabelRange);
+            int lResult = Module1.SIGNDOC_PageLabelRange_getLastPage(this.mPageLabelRange);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public string getStyle() {
-            string scope = Memory.makeFromCString(Module1.SIGNDOC_PageLabelRange_getStyle(this.mPageLabelRange));
+            string lResult = Memory.makeFromCString(Module1.SIGNDOC_PageLabelRange_getStyle(this.mPageLabelRange));
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public int getStart() {
-            int scope = Module1.SIGNDOC_PageLabelRange_getStart(this.mPageLabelRange);
+            int lResult = Module1.SIGNDOC_PageLabelRange_getStart(this.mPageLabelRange);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         ~SignDocPageLabelRange() {
@@ -424,9 +424,9 @@ namespace de.garrotix.doc {
         /// from this instance.
         /// </summary>
         public SignDocTextFieldAttributes clone() {
-            SignDocTextFieldAttributes local = Memory.createTextFieldAttributes(this);
+            SignDocTextFieldAttributes lResult = Memory.createTextFieldAttributes(this);
             GC.KeepAlive(this);
-            return local;
+            return lResult;
         }
     }
     /// <summary>
@@ -524,9 +524,9 @@ namespace de.garrotix.doc {
         /// wrapper.
         /// </summary>
         public System.IO.Stream getStream() {
-            System.IO.Stream scope = this.mStream;
+            System.IO.Stream lResult = this.mStream;
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         public void Dispose() {
@@ -556,9 +556,9 @@ namespace de.garrotix.doc {
         unsafe public byte[] fetch(int aMaxSize) {
             uint lSize = 0;
             byte* lData = Module1.SIGNDOC_Source_fetch(this.mSource, aMaxSize, &lSize);
-            byte[] scope = Memory.convertToByteArray(lData, lSize);
+            byte[] lResult = Memory.convertToByteArray(lData, lSize);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
     }
     public sealed class SignDocWatermark: IDisposable {
@@ -718,15 +718,15 @@ namespace de.garrotix.doc {
         /// goes away.
         /// </summary>
         unsafe public string getHashAlgorithmOID() {
-            string scope = Memory.makeFromCString(Module1.SIGNDOC_TimeStamper_getHashAlgorithmOID(this.mStamper));
+            string lResult = Memory.makeFromCString(Module1.SIGNDOC_TimeStamper_getHashAlgorithmOID(this.mStamper));
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         unsafe public string getFallbackHashAlgorithmOID() {
-            string scope = Memory.makeFromCString(Module1.SIGNDOC_TimeStamper_getFallbackHashAlgorithmOID(this.mStamper));
+            string lResult = Memory.makeFromCString(Module1.SIGNDOC_TimeStamper_getFallbackHashAlgorithmOID(this.mStamper));
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         /// <summary>
@@ -739,9 +739,9 @@ namespace de.garrotix.doc {
         }
 
         unsafe public string getErrorMessage() {
-            string scope = Memory.makeFromCString(Module1.SIGNDOC_TimeStamper_getErrorMessage(this.mStamper));
+            string lResult = Memory.makeFromCString(Module1.SIGNDOC_TimeStamper_getErrorMessage(this.mStamper));
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
     }
     /// <summary>
@@ -847,9 +847,9 @@ namespace de.garrotix.doc {
         /// The clone is a separate wrapper and must be disposed on its own.
         /// </summary>
         public SignDocRenderParameters clone() {
-            SignDocRenderParameters scope = new SignDocRenderParameters(this);
+            SignDocRenderParameters lResult = new SignDocRenderParameters(this);
             GC.KeepAlive(this);
-            return scope;
+            return lResult;
         }
 
         public void Dispose() {
@@ -1037,9 +1037,9 @@ namespace de.garrotix.doc {
         /// <summary>
         /// The change is owned here and deleted once on Dispose or finalization.
         /// </summary>
-        unsafe internal SignDocChange(SIGNDOC_Change* AChange) {
-            this.mChange = AChange;
-            if (AChange == null) {
+        unsafe internal SignDocChange(SIGNDOC_Change* aChange) {
+            this.mChange = aChange;
+            if (aChange == null) {
                 throw Memory.makeUnexpectedErrorException("aChange must not be NULL");
             }
             GC.KeepAlive(this);
