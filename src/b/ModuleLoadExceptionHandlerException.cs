@@ -45,12 +45,7 @@ namespace b
 			// always has four non-null arguments.
 			string innerText = InnerException != null ? InnerException.ToString() : string.Empty;
 			string nestedText = NestedException != null ? NestedException.ToString() : string.Empty;
-			object[] args = new object[4];
-			args[0] = GetType();
-			args[1] = Message != null ? Message : string.Empty;
-			args[2] = innerText != null ? innerText : string.Empty;
-			args[3] = nestedText != null ? nestedText : string.Empty;
-			return string.Format(formatString, args);
+			return string.Format(formatString, GetType(), Message != null ? Message : string.Empty, innerText, nestedText);
 		}
 
 		[SecurityCritical]

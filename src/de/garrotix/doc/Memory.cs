@@ -14,7 +14,6 @@ namespace de.garrotix.doc {
         internal static byte[] appendArray(byte[] aArray1, byte[] aArray2, int aArray2Len) {
             int count;
             int length1;
-            int clampedCount;
             int length2;
             byte[] result;
             if (object.ReferenceEquals(aArray1, null))
@@ -33,28 +32,26 @@ namespace de.garrotix.doc {
             {
                 length2 = aArray2.Length;
             }
-            count = length2;
             // A negative aArray2Len is kept as it stands and makes the array size below smaller
             // than length1, so the copy of aArray1 then throws.
             if (aArray2Len >= length2)
             {
-                clampedCount = count;
+                count = length2;
             }
             else
             {
-                clampedCount = aArray2Len;
+                count = aArray2Len;
             }
-            count = clampedCount;
-            result = new byte[(count + length1)];
+            result = new byte[count + length1];
             // Both copies are guarded so that a null input, which counts as length zero, is never
             // passed to Array.Copy.
             if (length1 > 0)
             {
-                Array.Copy(aArray1, result, (int)length1);
+                Array.Copy(aArray1, result, length1);
             }
             if (count > 0)
             {
-                Array.Copy(aArray2, 0, result, (int)length1, (int)count);
+                Array.Copy(aArray2, 0, result, length1, count);
             }
             return result;
         }
@@ -343,7 +340,7 @@ namespace de.garrotix.doc {
             {
                 return null;
             }
-            byte[] bytes = System.Text.Encoding.UTF8.GetBytes((aStr + "\0"));
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(aStr + "\0");
             if (object.ReferenceEquals(bytes, null))
             {
                 return null;

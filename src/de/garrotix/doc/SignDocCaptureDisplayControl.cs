@@ -254,7 +254,7 @@ namespace de.garrotix.doc
         lType = aCaptureDevice.getDeviceInteger("DigitizerHeight");
         if (lType != null)
         {
-          int lDigitizerHeightInt = (int)(System.Int32)lType;
+          int lDigitizerHeightInt = (int)lType;
           if (lDigitizerHeightInt > 0)
             mDigitizerAspectRatio = (double)lDigitizerWidthInt / (double)lDigitizerHeightInt;
         }
@@ -282,7 +282,7 @@ namespace de.garrotix.doc
         string lWidthMode = aImageParameters.getString("WidthMode");
         // Any WidthMode other than "constant", including a missing one, selects pressure-linear
         // width.
-        mWidthModePressureLinear = (lWidthMode != null && lWidthMode.Equals("constant")) ? false : true;
+        mWidthModePressureLinear = !(lWidthMode != null && lWidthMode.Equals("constant"));
         string lColorMode = aImageParameters.getString("ColorMode");
         // A missing ColorMode keeps a constant colour. Values other than "pressure" and "constant"
         // throw.
@@ -431,7 +431,7 @@ namespace de.garrotix.doc
 
       else if (aInput.getType() == ColorType.RGB)
       {
-        System.ValueType ret =  Color.FromArgb(aInput.getRed(), aInput.getGreen(), aInput.getBlue());
+        System.ValueType ret = Color.FromArgb(aInput.getRed(), aInput.getGreen(), aInput.getBlue());
         GC.KeepAlive(this);
         return ret;
       }

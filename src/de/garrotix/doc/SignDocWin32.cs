@@ -910,7 +910,6 @@ namespace de.garrotix.doc {
         /// finalizer does nothing.
         /// </summary>
         unsafe public void destroy() {
-            UserTimeStamperWrapper* userTimeStamperWrapper;
             SIGNDOC_SignatureParameters* parameters = this.mParameters;
             if (parameters != null) {
                 Module1.SIGNDOC_SignatureParameters_delete(parameters);
@@ -942,7 +941,8 @@ namespace de.garrotix.doc {
                 Module1.delete(signPKCS7Wrapper, 32ul);
                 this.mSignPKCS7Wrapper = null;
             }
-            if ((userTimeStamperWrapper = this.mUserTimeStamperWrapper) != null) {
+            UserTimeStamperWrapper* userTimeStamperWrapper = this.mUserTimeStamperWrapper;
+            if (userTimeStamperWrapper != null) {
                 Module1.UserTimeStamperWrapper_destruct(userTimeStamperWrapper);
                 // This wrapper is released with a different size from the others. Keep that size
                 // in step with the wrapper type when changing it.

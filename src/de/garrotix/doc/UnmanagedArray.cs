@@ -44,14 +44,13 @@ namespace de.garrotix.doc
 
     internal UnmanagedArray(byte[] aManagedData)
     {
-      int lLength = (int)aManagedData.Length;
-      mLength = (int)lLength;
+      int lLength = aManagedData.Length;
+      mLength = lLength;
       // An empty input still gets an allocation; only the copy is skipped.
       mUnmanagedData = System.Runtime.InteropServices.Marshal.AllocHGlobal(lLength);
-      lLength = mLength;
       if (lLength > 0)
       {
-        System.Runtime.InteropServices.Marshal.Copy(aManagedData, 0, mUnmanagedData, (int)lLength);
+        System.Runtime.InteropServices.Marshal.Copy(aManagedData, 0, mUnmanagedData, lLength);
       }
       System.GC.KeepAlive(this);
     }
@@ -66,9 +65,9 @@ namespace de.garrotix.doc
     {
       // The pointer is valid only until disposal or finalization. The caller must keep this object
       // reachable while using it, because KeepAlive here covers only this method.
-      void* lUnmanagedData = (void*)mUnmanagedData;
+      byte* lUnmanagedData = (byte*)mUnmanagedData;
       System.GC.KeepAlive(this);
-      return (byte*)lUnmanagedData;
+      return lUnmanagedData;
     }
 
     /**

@@ -36,16 +36,15 @@ namespace de.garrotix.doc
 
     internal UnmanagedIntArray(int[] aManagedData)
     {
-      int lLength = (int)aManagedData.Length;
-      mLength = (int)lLength;
+      int lLength = aManagedData.Length;
+      mLength = lLength;
       // Four bytes per element; for example, 10 ints allocate 40 bytes.
-      mUnmanagedData = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)(lLength*4));
-      lLength = mLength;
+      mUnmanagedData = System.Runtime.InteropServices.Marshal.AllocHGlobal(lLength * 4);
       if (lLength > 0)
       {
         // Marshal.Copy counts elements here, not bytes, so the element count is passed rather than
         // the byte size.
-        System.Runtime.InteropServices.Marshal.Copy(aManagedData, 0, mUnmanagedData, (int)lLength);
+        System.Runtime.InteropServices.Marshal.Copy(aManagedData, 0, mUnmanagedData, lLength);
       }
       System.GC.KeepAlive(this);
     }
@@ -60,9 +59,9 @@ namespace de.garrotix.doc
     {
       // Valid only while this object is alive and undisposed. The caller must keep it reachable
       // while using the pointer.
-      void* lUnmanagedData = (void*)mUnmanagedData;
+      int* lUnmanagedData = (int*)mUnmanagedData;
       System.GC.KeepAlive(this);
-      return (int*)lUnmanagedData;
+      return lUnmanagedData;
     }
 
     /**
