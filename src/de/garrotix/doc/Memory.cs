@@ -168,135 +168,135 @@ namespace de.garrotix.doc {
         internal static Exception makeDocumentException(int aCode, string aMessage) {
             switch (aCode)
             {
-                case 0:
+                case (int)ErrorCode.OK:
                 {
                     return null;
                 }
-                case 1:
+                case (int)ErrorCode.InvalidArgument:
                 {
                     return new SignDocInvalidArgumentException(aMessage);
                 }
-                case 2:
+                case (int)ErrorCode.FieldNotFound:
                 {
                     return new SignDocFieldNotFoundException(aMessage);
                 }
-                case 3:
+                case (int)ErrorCode.InvalidProfile:
                 {
                     return new SignDocInvalidProfileException(aMessage);
                 }
-                case 4:
+                case (int)ErrorCode.InvalidImage:
                 {
                     return new SignDocInvalidImageException(aMessage);
                 }
-                case 5:
+                case (int)ErrorCode.TypeMismatch:
                 {
                     return new SignDocTypeMismatchException(aMessage);
                 }
-                case 6:
+                case (int)ErrorCode.FontNotFound:
                 {
                     return new SignDocFontNotFoundException(aMessage);
                 }
-                case 8:
+                case (int)ErrorCode.NotSupported:
                 {
                     return new SignDocNotSupportedException(aMessage);
                 }
-                case 9:
+                case (int)ErrorCode.IoError:
                 {
                     return new SignDocIOErrorException(aMessage);
                 }
-                case 10:
+                case (int)ErrorCode.NotVerified:
                 {
                     return new SignDocNotVerifiedException(aMessage);
                 }
-                case 11:
+                case (int)ErrorCode.PropertyNotFound:
                 {
                     return new SignDocPropertyNotFoundException(aMessage);
                 }
-                case 12:
+                case (int)ErrorCode.PageNotFound:
                 {
                     return new SignDocPageNotFoundException(aMessage);
                 }
-                case 13:
+                case (int)ErrorCode.WrongCollection:
                 {
                     return new SignDocWrongCollectionException(aMessage);
                 }
-                case 14:
+                case (int)ErrorCode.FieldExists:
                 {
                     return new SignDocFieldExistsException(aMessage);
                 }
-                case 15:
+                case (int)ErrorCode.LicenseError:
                 {
                     return new SignDocLicenseErrorException(aMessage);
                 }
-                case 16:
+                case (int)ErrorCode.UnexpectedError:
                 {
                     return new SignDocUnexpectedErrorException(aMessage);
                 }
-                case 17:
+                case (int)ErrorCode.Cancelled:
                 {
                     return new SignDocCancelledException(aMessage);
                 }
-                case 18:
+                case (int)ErrorCode.NoBiometricData:
                 {
                     return new SignDocNoBiometricDataException(aMessage);
                 }
-                case 20:
+                case (int)ErrorCode.FieldNotSigned:
                 {
                     return new SignDocFieldNotSignedException(aMessage);
                 }
-                case 21:
+                case (int)ErrorCode.InvalidSignature:
                 {
                     return new SignDocInvalidSignatureException(aMessage);
                 }
-                case 22:
+                case (int)ErrorCode.AnnotationNotFound:
                 {
                     return new SignDocAnnotationNotFoundException(aMessage);
                 }
-                case 23:
+                case (int)ErrorCode.AttachmentNotFound:
                 {
                     return new SignDocAttachmentNotFoundException(aMessage);
                 }
-                case 24:
+                case (int)ErrorCode.AttachmentExists:
                 {
                     return new SignDocAttachmentExistsException(aMessage);
                 }
-                case 25:
+                case (int)ErrorCode.NoCertificate:
                 {
                     return new SignDocNoCertificateException(aMessage);
                 }
-                case 26:
+                case (int)ErrorCode.AmbiguousCertificate:
                 {
                     return new SignDocAmbiguousCertificateException(aMessage);
                 }
-                case 27:
+                case (int)ErrorCode.NotAllowed:
                 {
                     return new SignDocNotAllowedException(aMessage);
                 }
-                case 28:
+                case (int)ErrorCode.InvalidStructure:
                 {
                     return new SignDocInvalidStructureException(aMessage);
                 }
-                case 29:
+                case (int)ErrorCode.UnknownParameter:
                 {
                     return new SignDocUnknownParameterException(aMessage);
                 }
-                case 30:
+                case (int)ErrorCode.InvalidValue:
                 {
                     return new SignDocInvalidValueException(aMessage);
                 }
-                case 31:
+                case (int)ErrorCode.NotAvailable:
                 {
                     return new SignDocNotAvailableException(aMessage);
                 }
-                case 32:
+                case (int)ErrorCode.NoCaptureDevice:
                 {
                     return new SignDocNoCaptureDeviceException(aMessage);
                 }
-                case 33:
+                case (int)ErrorCode.WrongState:
                 {
                     return new SignDocWrongStateException(aMessage);
                 }
-                case 34:
+                case (int)ErrorCode.TooSimilar:
                 {
                     return new SignDocTooSimilarException(aMessage);
                 }

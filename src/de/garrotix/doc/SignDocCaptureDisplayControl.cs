@@ -233,10 +233,10 @@ namespace de.garrotix.doc
     public virtual void setDisplayParameters(SignDocCaptureDevice aCaptureDevice,
       SignDocCaptureParameters aCaptureParameters, SignDocImageParameters aImageParameters)
     {
-      // DisplayType 2 selects managed mode. addSample then maps samples to window coordinates, and
-      // no digitizer aspect ratio is kept.
+      // DisplayType Managed selects managed mode. addSample then maps samples to window
+      // coordinates, and no digitizer aspect ratio is kept.
       System.ValueType lType = aCaptureDevice.getDeviceInteger("DisplayType");
-      if (lType != null && (int)lType == 2)
+      if (lType != null && (int)lType == (int)CaptureDisplayType.Managed)
         mManaged = true;
       else
         mManaged = false;

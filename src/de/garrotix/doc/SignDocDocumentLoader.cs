@@ -61,7 +61,7 @@ namespace de.garrotix.doc
         {
             // Wraps the loader's last error message in a document exception; this method never
             // returns normally.
-            throw Memory.makeDocumentException(1, this.getErrorMessage());
+            throw Memory.makeDocumentException((int)ErrorCode.InvalidArgument, this.getErrorMessage());
         }
 
         ~SignDocDocumentLoader()

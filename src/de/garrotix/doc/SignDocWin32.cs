@@ -920,45 +920,43 @@ namespace de.garrotix.doc {
                 Module1.SignDSAWrapper_destruct(signDSAWrapper);
                 // The wrapper is destructed first and then its memory is released with the size
                 // given here. The two calls must stay paired and in this order.
-                Module1.delete(signDSAWrapper, 32ul);
+                Module1.delete(signDSAWrapper, (ulong)sizeof(SignDSAWrapper));
                 this.mSignDSAWrapper = null;
             }
             SignECDSAWrapper* signECDSAWrapper = this.mSignECDSAWrapper;
             if (signECDSAWrapper != null) {
                 Module1.SignECDSAWrapper_destruct(signECDSAWrapper);
-                Module1.delete(signECDSAWrapper, 32ul);
+                Module1.delete(signECDSAWrapper, (ulong)sizeof(SignECDSAWrapper));
                 this.mSignECDSAWrapper = null;
             }
             SignRSAWrapper* signRSAWrapper = this.mSignRSAWrapper;
             if (signRSAWrapper != null) {
                 Module1.SignRSAWrapper_destruct(signRSAWrapper);
-                Module1.delete(signRSAWrapper, 32ul);
+                Module1.delete(signRSAWrapper, (ulong)sizeof(SignRSAWrapper));
                 this.mSignRSAWrapper = null;
             }
             SignPKCS7Wrapper* signPKCS7Wrapper = this.mSignPKCS7Wrapper;
             if (signPKCS7Wrapper != null) {
                 Module1.SignPKCS7Wrapper_destruct(signPKCS7Wrapper);
-                Module1.delete(signPKCS7Wrapper, 32ul);
+                Module1.delete(signPKCS7Wrapper, (ulong)sizeof(SignPKCS7Wrapper));
                 this.mSignPKCS7Wrapper = null;
             }
             UserTimeStamperWrapper* userTimeStamperWrapper = this.mUserTimeStamperWrapper;
             if (userTimeStamperWrapper != null) {
                 Module1.UserTimeStamperWrapper_destruct(userTimeStamperWrapper);
-                // This wrapper is released with a different size from the others. Keep that size
-                // in step with the wrapper type when changing it.
-                Module1.delete(userTimeStamperWrapper, 40ul);
+                Module1.delete(userTimeStamperWrapper, (ulong)sizeof(UserTimeStamperWrapper));
                 this.mUserTimeStamperWrapper = null;
             }
             CertificatePickerWrapper* certificatePickerWrapper = this.mCertificatePickerWrapper;
             if (certificatePickerWrapper != null) {
                 Module1.CertificatePickerWrapper_destruct(certificatePickerWrapper);
-                Module1.delete(certificatePickerWrapper, 32ul);
+                Module1.delete(certificatePickerWrapper, (ulong)sizeof(CertificatePickerWrapper));
                 this.mCertificatePickerWrapper = null;
             }
             PasswordProviderWrapper* passwordProviderWrapper = this.mPasswordProviderWrapper;
             if (passwordProviderWrapper != null) {
                 Module1.PasswordProviderWrapper_destruct(passwordProviderWrapper);
-                Module1.delete(passwordProviderWrapper, 32ul);
+                Module1.delete(passwordProviderWrapper, (ulong)sizeof(PasswordProviderWrapper));
                 this.mPasswordProviderWrapper = null;
             }
             GC.KeepAlive(this);
