@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Permissions;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// The exception that is thrown when a module that represents either an application or a dynamic-link library fails to load.

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Carries a second exception that was raised while the first load failure was being handled;

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// This is an opaque native block. Its size of 8 bytes must match the native layout.

@@ -6,7 +6,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Threading;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Provides a container for cleanup code that shuts down the C++ environment when the application domain unloads; that is, when the main program exits, when Application.Exit is called, or when AppDomain::Unload is called.
